@@ -17,7 +17,7 @@ public sealed class BindingHookPath
     /// </summary>
     /// <param name="root">The current object.</param>
     /// <param name="properties">The path properties.</param>
-    internal BindingHookPath(object root, BindingHookProperty[] properties)
+    public BindingHookPath(object root, BindingHookProperty[] properties)
     {
         _root = root;
         _properties = properties;

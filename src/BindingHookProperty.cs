@@ -77,7 +77,7 @@ public sealed class BindingHookProperty
     /// <param name="owner">The owner of the current property.</param>
     /// <param name="value">The value of the property before the notification.</param>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    internal ObservedChange<object, object?> Read(object owner, out object value) => _read(owner, out value);
+    public ObservedChange<object, object?> Read(object owner, out object value) => _read(owner, out value);
 
     /// <summary>
     /// Visits the current property via the requested visitor and returns the next instance in the path, if needed.
